@@ -28,7 +28,15 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wlan.Sem.Internal
         };
 
         // This array contains the tags of the attributes that are needed for a new data to be captured.
-        private static readonly AttributeTag[] AttributesForDataCaptureConfiguration;
+        private static readonly AttributeTag[] AttributesForDataCaptureConfiguration = new AttributeTag[]
+        {
+            AttributeTag.SemSpanAuto,
+            AttributeTag.SemSpan,
+            AttributeTag.SemSweepTimeAuto,
+            AttributeTag.SemSweepTimeInterval,
+            AttributeTag.SemAveragingEnabled,
+            AttributeTag.SemAveragingCount
+        };
 
         /// <summary>
         /// Created once in the constructor and returned by SettingsPanel for the life of the
@@ -139,8 +147,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wlan.Sem.Internal
         /// </summary>
         public override IEnumerable<string> GetDataCaptureConfigurationAttributesTag()
         {
-            // The static array is never assigned in this class, so it stays null unless
-            // initialized elsewhere, and this Select would then throw.
+            // Changing any of these settings needs a new data capture.
             return AttributesForDataCaptureConfiguration.Select(x => x.ToString());
         }
 

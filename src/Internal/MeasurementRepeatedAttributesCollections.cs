@@ -52,7 +52,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wlan.Sem.Internal
             attributes.Add(RepeatedAttributesCollectionFactory.CreateRepeatedAttributesCollection(
                 offsetCountAttribute,
                 AttributeFactory.CreateEnumAttribute<long>(
-                    AttributeAccessBehavior.MonitorModeReadOnly,
+                    AttributeAccess.MonitorModeReadOnly,
                     UpdateBehavior.Selector,
                     0,
                     new Dictionary<string, int>

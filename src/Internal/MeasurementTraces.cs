@@ -15,8 +15,8 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wlan.Sem.Internal
         /// Both tags feed the state checker of each spectrum and the availability list, so the
         /// trace depends on the measurement and the SEM trace switch being enabled together.
         /// </summary>
-        static readonly string MeasurementEnabledTag = AttributeTag.MeasurementEnabled.ToString();
-        static readonly string MeasurementTraceEnabledTag = AttributeTag.SemTraceEnabled.ToString();
+        static readonly string MeasurementEnabledTag = AttributeTag.SemMeasurementEnabled.ToString();
+        static readonly string MeasurementTraceEnabledTag = AttributeTag.SemAllTracesEnabled.ToString();
 
         /// <summary>
         /// Returns a one-element list. The reference level and frequency axis type are taken from

@@ -25,61 +25,16 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wlan.Sem.Internal
                                                                                AttributeTag.FrequencyAxisType
                                                                            };
         /// <summary>
-        /// The lower-segment tags come first, then the upper ones. They are read from the "Offset"
-        /// repeated collection, so each must exist in it.
+        /// The per-offset settings, in the order each offset lists them. They are read from the
+        /// "Offset" repeated collection, so each must exist in it.
         /// </summary>
         static readonly string[] Tier2OffsetTags = new string[]
                                                                            {
-                                                                               AttributeTag.OffsetLowerEnabled.ToString(),
-                                                                               AttributeTag.OffsetLowerBandwidth.ToString(),
-                                                                               AttributeTag.OffsetLowerFrequency.ToString(),
-                                                                               AttributeTag.OffsetLowerMaskType.ToString(),
-                                                                               AttributeTag.OffsetLowerLimitsAbsolute.ToString(),
-                                                                               AttributeTag.OffsetLowerLimitsRelative.ToString(),
-                                                                               AttributeTag.OffsetLowerMaskSegmentOffsetAbsolute.ToString(),
-                                                                               AttributeTag.OffsetLowerMaskSegmentOffsetRelative.ToString(),
-                                                                               AttributeTag.OffsetLowerRbwFilterType.ToString(),
-                                                                               AttributeTag.OffsetLowerRbwFilterBandwidth.ToString(),
-                                                                               AttributeTag.OffsetLowerRbwFilterBandwidthUnit.ToString(),
-                                                                               AttributeTag.OffsetLowerRbwFilterExtendedBandwidth.ToString(),
-                                                                               AttributeTag.OffsetLowerRbwFilterExtendedBandwidthUnit.ToString(),
-                                                                               AttributeTag.OffsetLowerRbwFilterExtendedStopFrequency.ToString(),
-                                                                               AttributeTag.OffsetLowerRbwFilterExtendedStopFrequencyUnit.ToString(),
-                                                                               AttributeTag.OffsetLowerRbwAutoBandwidth.ToString(),
-                                                                               AttributeTag.OffsetLowerRbwRatio.ToString(),
-                                                                               AttributeTag.OffsetLowerActivePowerBandwidthRetrievalMethod.ToString(),
-                                                                               AttributeTag.OffsetLowerActivePowerBandwidthAbsolute.ToString(),
-                                                                               AttributeTag.OffsetLowerActivePowerBandwidthAbsoluteUnit.ToString(),
-                                                                               AttributeTag.OffsetLowerActivePowerBandwidthRelativePowerFilter.ToString(),
-                                                                               AttributeTag.OffsetLowerActivePowerBandwidthRelative.ToString(),
-                                                                               AttributeTag.OffsetLowerActivePowerBandwidthSpanRatio.ToString(),
-                                                                               AttributeTag.OffsetLowerAreaType.ToString(),
-                                                                               AttributeTag.OffsetLowerRange.ToString(),
-                                                                               AttributeTag.OffsetUpperEnabled.ToString(),
-                                                                               AttributeTag.OffsetUpperBandwidth.ToString(),
-                                                                               AttributeTag.OffsetUpperFrequency.ToString(),
-                                                                               AttributeTag.OffsetUpperMaskType.ToString(),
-                                                                               AttributeTag.OffsetUpperLimitsAbsolute.ToString(),
-                                                                               AttributeTag.OffsetUpperLimitsRelative.ToString(),
-                                                                               AttributeTag.OffsetUpperMaskSegmentOffsetAbsolute.ToString(),
-                                                                               AttributeTag.OffsetUpperMaskSegmentOffsetRelative.ToString(),
-                                                                               AttributeTag.OffsetUpperRbwFilterType.ToString(),
-                                                                               AttributeTag.OffsetUpperRbwFilterBandwidth.ToString(),
-                                                                               AttributeTag.OffsetUpperRbwFilterBandwidthUnit.ToString(),
-                                                                               AttributeTag.OffsetUpperRbwFilterExtendedBandwidth.ToString(),
-                                                                               AttributeTag.OffsetUpperRbwFilterExtendedBandwidthUnit.ToString(),
-                                                                               AttributeTag.OffsetUpperRbwFilterExtendedStopFrequency.ToString(),
-                                                                               AttributeTag.OffsetUpperRbwFilterExtendedStopFrequencyUnit.ToString(),
-                                                                               AttributeTag.OffsetUpperRbwAutoBandwidth.ToString(),
-                                                                               AttributeTag.OffsetUpperRbwRatio.ToString(),
-                                                                               AttributeTag.OffsetUpperActivePowerBandwidthRetrievalMethod.ToString(),
-                                                                               AttributeTag.OffsetUpperActivePowerBandwidthAbsolute.ToString(),
-                                                                               AttributeTag.OffsetUpperActivePowerBandwidthAbsoluteUnit.ToString(),
-                                                                               AttributeTag.OffsetUpperActivePowerBandwidthRelativePowerFilter.ToString(),
-                                                                               AttributeTag.OffsetUpperActivePowerBandwidthRelative.ToString(),
-                                                                               AttributeTag.OffsetUpperActivePowerBandwidthSpanRatio.ToString(),
-                                                                               AttributeTag.OffsetUpperAreaType.ToString(),
-                                                                               AttributeTag.OffsetUpperRange.ToString()
+                                                                               AttributeTag.StartFrequency.ToString(),
+                                                                               AttributeTag.StopFrequency.ToString(),
+                                                                               AttributeTag.Sideband.ToString(),
+                                                                               AttributeTag.RelativeLimitStart.ToString(),
+                                                                               AttributeTag.RelativeLimitStop.ToString()
                                                                            };
 
         /// <summary>
@@ -88,8 +43,8 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wlan.Sem.Internal
         /// </summary>
         static readonly List<(string primaryTag, string secondaryTag)> SpanTagsWithAutoSwitch =
                 new List<(string, string)> { (
-                    AttributeTag.AnalysisBandwidth.ToString(),
-                    AttributeTag.AnalysisBandwidthAuto.ToString()) };
+                    AttributeTag.SemSpan.ToString(),
+                    AttributeTag.SemSpanAuto.ToString()) };
 
         /// <summary>
         /// This pair works the same way as the span pair and is reused in both tiers so that the
@@ -97,8 +52,8 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wlan.Sem.Internal
         /// </summary>
         static readonly List<(string primaryTag, string secondaryTag)> SweepTimeTagsWithAutoSwitch =
                 new List<(string, string)> { (
-                    AttributeTag.SweepTimeInterval.ToString(),
-                    AttributeTag.SweepTimeAuto.ToString()) };
+                    AttributeTag.SemSweepTimeInterval.ToString(),
+                    AttributeTag.SemSweepTimeAuto.ToString()) };
 
         /// <summary>
         /// Defined, but the tier-2 builder below does not add this group.
@@ -128,8 +83,8 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wlan.Sem.Internal
             {
                 { SpanTier2GroupLabel, new List<string>
                     {
-                        AttributeTag.AnalysisBandwidth.ToString(),
-                        AttributeTag.AnalysisBandwidthAuto.ToString()
+                        AttributeTag.SemSpan.ToString(),
+                        AttributeTag.SemSpanAuto.ToString()
                     }
                 },
             };
