@@ -15,7 +15,6 @@ namespace NationalInstruments.InstrumentFramework.RFSigAn
     public interface IRepeatedAttributeGroup
     {
         IReadOnlyList<IDriverAttribute> Attributes { get; }
-        IReadOnlyList<IRepeatedAttributesCollection> Collections { get; }
     }
 
     public static class RepeatedAttributesCollectionFactory

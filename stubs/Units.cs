@@ -19,16 +19,15 @@ namespace NationalInstruments.InstrumentFramework
     /// <summary>An inclusive range of integer values.</summary>
     public class Range : RFSigAn.IIntegerRangeChecker
     {
+        private readonly long min;
+        private readonly long max;
+
         public Range(long min, long max)
         {
-            Min = min;
-            Max = max;
+            this.min = min;
+            this.max = max;
         }
 
-        public long Min { get; }
-
-        public long Max { get; }
-
-        public bool IsInRange(long value) => value >= Min && value <= Max;
+        public bool IsInRange(long value) => value >= min && value <= max;
     }
 }
