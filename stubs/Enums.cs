@@ -8,8 +8,6 @@ namespace NationalInstruments.InstrumentFramework.RFSigAn
         ReferenceLevel = 1,
         ReferenceLevelHeadroom,
         FrequencyAxisType,
-        AveragingEnabled,
-        AveragingCount,
         DetectorMethod,
         DetectorResolutionBandwidth,
         DetectorResolutionBandwidthUnit,

@@ -91,13 +91,13 @@ namespace Tests
             List<IViewModelAttribute> viewModels = item.CreateViewModelAttributes().ToList();
 
             Assert.Equal(("SEM", "Spectral Emission Mask"), (item.Label, item.Key));
-            Assert.Equal(new[] { "Reference Level Headroom", "Frequency Axis Type", "Offset", "Span", "Sweep Time", "Span" },
+            Assert.Equal(new[] { "Reference Level Headroom", "Frequency Axis Type", "Offset", "Span", "Sweep Time", "Averaging" },
                 viewModels.Select(viewModel => viewModel.Label));
             string offsetTags = "StartFrequency StopFrequency Sideband RelativeLimitStart RelativeLimitStop";
             Assert.Equal(new[] { offsetTags, offsetTags }, viewModels[2].Children.Select(Tags));
             Assert.Equal(new[] { "SemSpan SemSpanAuto" }, viewModels[3].Children.Select(Tags));
             Assert.Equal(new[] { "SemSweepTimeInterval SemSweepTimeAuto" }, viewModels[4].Children.Select(Tags));
-            Assert.Equal(new[] { "SemSpan", "SemSpanAuto" }, viewModels[5].Children.Select(Tags));
+            Assert.Equal(new[] { "SemAveragingEnabled", "SemAveragingCount" }, viewModels[5].Children.Select(Tags));
         }
 
         private static string Tags(IViewModelAttribute viewModel) => string.Join(" ", viewModel.Attributes.Select(attribute => attribute.Tag));

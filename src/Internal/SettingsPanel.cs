@@ -6,7 +6,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wlan.Sem.Internal
 {
     /// <summary>
     /// Lays out the SEM settings. Tier 1 shows only span and sweep time; tier 2 adds the ungrouped
-    /// tags, the per-offset settings, and the span and sweep time groups.
+    /// tags, the per-offset settings, the span and sweep time groups, and the averaging group.
     /// </summary>
     internal class SettingsPanel : IMeasurementSettingsPanelMultipleMeasurements
     {
@@ -56,12 +56,12 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wlan.Sem.Internal
                     AttributeTag.SemSweepTimeAuto.ToString()) };
 
         /// <summary>
-        /// Defined, but the tier-2 builder below does not add this group.
+        /// The tier-2 builder below adds this group through Tier2TagsByGroup.
         /// </summary>
         static readonly AttributeTag[] Tier2AveragingTags = new AttributeTag[]
             {
-                AttributeTag.AveragingEnabled,
-                AttributeTag.AveragingCount,
+                AttributeTag.SemAveragingEnabled,
+                AttributeTag.SemAveragingCount,
             };
 
         /// <summary>
@@ -76,17 +76,11 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wlan.Sem.Internal
 
         /// <summary>
         /// The keys are the group labels shown, and the values are the tag lists placed under each
-        /// label. Span appears here as plain attributes, separate from the auto-composite span
-        /// group added earlier.
+        /// label. Span is not here, because the auto-composite span group is added earlier.
         /// </summary>
         static readonly Dictionary<string, IList<string>> Tier2TagsByGroup = new Dictionary<string, IList<string>>
             {
-                { SpanTier2GroupLabel, new List<string>
-                    {
-                        AttributeTag.SemSpan.ToString(),
-                        AttributeTag.SemSpanAuto.ToString()
-                    }
-                },
+                { AveragingTier2GroupLabel, Tier2AveragingTags.Select(x => x.ToString()).ToList() },
             };
 
         public SettingsPanel() { }
